@@ -37,10 +37,7 @@ public static class Program
         var word = line.Split(' ')[0];
         var rest = line[word.Length..].Trim();
         Input.axes["Horizontal"] = word == "right" ? 1 : word == "left" ? -1 : 0;
-        if (word == "jump")
-        {
-            Input.keys.Add(KeyCode.Space);
-        }
+        Input.keys = word == "jump" ? [KeyCode.Space] : [];
         if (word == "touch" && GameObject.Find(rest) is GameObject touched)
         {
             player.gameObject.SendMessage("OnCollisionEnter", new Collision { gameObject = touched });
