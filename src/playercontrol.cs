@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class playercontrol : MonoBehaviour
 {
-    Rigidbody rigby;
+    Rigidbody rb;
     float horizontalInput;
     public float speed;
     public bool onground = true;
@@ -18,7 +18,7 @@ public class playercontrol : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        rigby = GetComponent<Rigidbody>();
+        rb = GetComponent<Rigidbody>();
         fp = cam.GetComponent<followPlayer>();
 
     }
@@ -36,7 +36,7 @@ public class playercontrol : MonoBehaviour
             {
                 // Only one impulse per jump, because onground stays false until a Ground
                 // collision.
-                rigby.AddForce(Vector3.up * 600, ForceMode.Impulse);
+                rb.AddForce(Vector3.up * 600, ForceMode.Impulse);
                 onground = false;
                 jump = true;
             }
