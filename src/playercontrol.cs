@@ -43,7 +43,7 @@ public class playercontrol : MonoBehaviour
 
             // A fall ends the game only after auto-scroll starts and the player drops 11 below the
             // camera.
-            if ((fp.x && transform.position.y < cam.transform.position.y - 11))
+            if (fp.x && transform.position.y < cam.transform.position.y - 11)
             {
                 gameOver = true;
                 can.SetActive(true);
